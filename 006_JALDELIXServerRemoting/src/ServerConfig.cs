@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Runtime.CompilerServices;
+
+namespace JALDELIX.Server.Remoting
+{
+    [Serializable]
+    public class ServerConfig
+    {
+		public string strType;
+        public int iPort;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ServerConfig()
+        {
+            strType = CHANNELTYPE.TCP.ToString();
+            iPort = 8888;
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetConfigFilePath()
+        {
+            string path = "ServerProviderConfig.dat";
+            return path;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Copy(ServerConfig config)
+        {
+            if (config == null) return;
+            this.strType = config.strType;
+            this.iPort = config.iPort;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Save()
+        {
+            Stream s = null;
+            string msg = "";
+            try
+            {
+                FileInfo fileInfo = new FileInfo(GetConfigFilePath());
+                s = (Stream)fileInfo.OpenWrite();
+                BinaryFormatter formater = new BinaryFormatter();
+                formater.Serialize(s, this);
+            }
+            catch (Exception ex)
+            {
+                msg = ex.ToString();
+            }
+            finally
+            {
+                if (s != null) s.Close();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Load()
+        {
+            Stream s = null;
+            string msg = "";
+            try
+            {
+                FileInfo fileInfo = new FileInfo(GetConfigFilePath());
+                s = (Stream)fileInfo.OpenRead();
+                BinaryFormatter formater = new BinaryFormatter();
+                formater.Binder = new ServerConfigBinder();
+                ServerConfig config = (ServerConfig)formater.Deserialize(s);
+                Copy(config);
+            }
+            catch (Exception ex)
+            {
+                msg = ex.ToString();
+            }
+            finally
+            {
+                if (s != null) s.Close();
+            }
+        }
+
+        private sealed class ServerConfigBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(ServerConfig).FullName)
+                    return typeof(ServerConfig);
+                throw new SerializationException("Unexpected type in configuration file: " + typeName);
+            }
+        }
+    }
+}
