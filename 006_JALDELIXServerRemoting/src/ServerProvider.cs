@@ -4,7 +4,6 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 
 using JALDELIX.Data.Base;
-using NTools.DEncrypt;
 using NTools.Services;
 using JALDELIX.Server.Data.Core;
 using ServerFuncation.Data;
@@ -329,6 +328,10 @@ namespace JALDELIX.Server.Remoting
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Hashtable getZoneNo() {
             return new Hashtable();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool ClientPause(string endTime) {
+            return false;
         }
     [MethodImpl(MethodImplOptions.NoInlining)]public byte[] getFlashElement(string strpath, string strfile)
     {

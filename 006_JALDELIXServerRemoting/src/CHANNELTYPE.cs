@@ -1,0 +1,8 @@
+namespace JALDELIX.Server.Remoting
+{
+    public enum CHANNELTYPE
+    {
+        TCP,
+        HTTP
+    }
+}

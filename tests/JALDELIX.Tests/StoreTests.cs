@@ -1,0 +1,67 @@
+using System.Collections;
+using System.IO;
+using JALDELIX.Data.Base;
+using JALDELIX.Data.Exchange;
+using Studio.Data.ToFile;
+using Xunit;
+
+namespace JALDELIX.Tests
+{
+    public class StoreTests
+    {
+        static JALDELIX_VisitRecord Visit(string id, bool isNew = false) => new JALDELIX_VisitRecord { ID = id, NewFlag = isNew };
+
+        [Fact]
+        public void ListStoredByNameReadsBackInANewStore()
+        {
+            string dir = Temp.Folder();
+            new SaveDataToFile { SystemPath = dir }.UpdateData("visits", new ArrayList { Visit("a"), Visit("b", true) });
+
+            var again = new SaveDataToFile { SystemPath = dir };
+            IList back = again.GetData("visits");
+            Assert.Equal(new[] { "a", "b" }, new[] { ((JALDELIX_VisitRecord)back[0]).ID, ((JALDELIX_VisitRecord)back[1]).ID });
+            Assert.True(((JALDELIX_VisitRecord)back[1]).NewFlag);
+            Assert.True(again.FileExist("visits"));
+
+            again.UpdateData("visits", new ArrayList());
+            Assert.False(again.FileExist("visits"));
+            Assert.Empty(again.GetData("visits"));
+        }
+
+        [Fact]
+        public void ListStoredByPathReadsBack()
+        {
+            string file = Path.Combine(Temp.Folder(), "export.dat");
+            var store = new SaveDataToFile();
+            store.UpdateExData(file, new ArrayList { "x", "y" });
+            Assert.Equal(new ArrayList { "x", "y" }, store.GetExData(file));
+            Assert.Empty(store.GetExData(file + ".missing"));
+        }
+
+        [Fact]
+        public void SaveObjectReplacesAddsAndDropsNeverSentDeletes()
+        {
+            Temp.ClientStore();
+            string type = typeof(JALDELIX_VisitRecord).ToString();
+            SaveData.getInstance().Save(new ArrayList { Visit("a"), Visit("b") });
+
+            var changed = Visit("a");
+            changed.UpdateFlag = true;
+            SaveData.getInstance().Save(changed);
+            SaveData.getInstance().Save(Visit("c", true));
+            IList lst = SaveData.getInstance().getData(type);
+            Assert.Equal(3, lst.Count);
+            Assert.True(((JALDELIX_VisitRecord)lst[0]).UpdateFlag);
+
+            var unsent = Visit("c", true);
+            unsent.DeleFlag = true;
+            SaveData.getInstance().Save(unsent);
+            var sentDelete = Visit("b");
+            sentDelete.DeleFlag = true;
+            SaveData.getInstance().Save(sentDelete);
+            lst = SaveData.getInstance().getData(type);
+            Assert.Equal(2, lst.Count);
+            Assert.True(((JALDELIX_VisitRecord)lst[1]).DeleFlag);
+        }
+    }
+}

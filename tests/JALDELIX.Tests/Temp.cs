@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using Studio.Data.ToFile;
+using Xunit;
+
+// The client's singletons (Global, SaveDataToFile.getInstance) are shared by every test.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace JALDELIX.Tests
+{
+    /// <summary>A new temporary folder that the client's local store points at.</summary>
+    static class Temp
+    {
+        public static string Folder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "jaldelix-" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        public static string ClientStore()
+        {
+            string dir = Folder();
+            SaveDataToFile.getInstance().SystemPath = dir;
+            return dir;
+        }
+    }
+}
