@@ -91,6 +91,8 @@ namespace JALDELIX.Server.Data.Core
 
         IList getPersonTopic(string cardno);
         JALDELIX_TopicInfo getTopticRevertInfo(JALDELIX_TopicInfo _ti);
+        JALDELIX_TopicInfo CreatePersonTopic(JALDELIX_TopicInfo _ti);
+        JALDELIX_RevertInfo CreatePersonRevertInfo(JALDELIX_RevertInfo _ri);
 
         string CheckLoginOnline(string userid);
         void CheckLogOut(string userid);

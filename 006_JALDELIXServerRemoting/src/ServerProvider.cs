@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 
 using System.Runtime.CompilerServices;
 
@@ -7,10 +8,27 @@ using JALDELIX.Data.Base;
 using NTools.Services;
 using JALDELIX.Server.Data.Core;
 using ServerFuncation.Data;
+using Studio.Data.ToFile;
 namespace JALDELIX.Server.Remoting
 {
 	public class ServerProvider: MarshalByRefObject, IServerProvider
 	{
+		/// <summary>
+		/// The server's own records, in ServerData\Localdata beside where it runs: apart from the
+		/// client's store (SaveDataToFile.getInstance()), also in one process.
+		/// </summary>
+		public static SaveDataToFile store = new SaveDataToFile() { SystemPath = System.IO.Path.GetFullPath("ServerData") + @"\" };
+
+		private static int IndexOf(IList lst, string id)
+		{
+			for (int i = 0; i < lst.Count; i++)
+			{
+				if (((JALDELIXRecord)lst[i]).ID == id)
+					return i;
+			}
+			return -1;
+		}
+
 		#region "接口实现"
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ServerProvider()
@@ -27,7 +45,40 @@ namespace JALDELIX.Server.Remoting
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]public IList SaveData(IList _lstData)
 		{
-            return new ArrayList();
+			// Each record comes back with the ID it was sent with, flags cleared and UpLoadFlag set;
+			// a new one is stored under a server ID, which it carries back in saveOverid.
+			lock (store)
+			{
+				foreach (JALDELIXRecord record in _lstData)
+				{
+					string type = record.GetType().ToString(), sentID = record.ID;
+					bool dele = record.DeleFlag, isNew = record.NewFlag;
+					IList lst = store.GetData(type);
+					int at = IndexOf(lst, sentID);
+					record.NewFlag = record.UpdateFlag = record.DeleFlag = false;
+					record.UpLoadFlag = true;
+					if (dele)
+					{
+						if (at >= 0) lst.RemoveAt(at);
+					}
+					else if (isNew)
+					{
+						record.ID = Guid.NewGuid().ToString();
+						lst.Add(record);
+					}
+					else if (at >= 0)
+						lst[at] = record;
+					else
+						lst.Add(record);
+					store.UpdateData(type, lst);
+					if (isNew && !dele)
+					{
+						record.saveOverid = record.ID;
+						record.ID = sentID;
+					}
+				}
+			}
+			return _lstData;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]public string  AddSignup(JALDELIXUserInfo  _si,JALDELIXTrainPlan _plan ,int Signupid)
 		{
@@ -193,7 +244,13 @@ namespace JALDELIX.Server.Remoting
 
 		[MethodImpl(MethodImplOptions.NoInlining)]public IList getPersonReceiptInfo(string cardno)
 		{
-			return new ArrayList();
+			IList lst = new ArrayList();
+			foreach (JALDELIX_TopicInfo ti in store.GetData(typeof(JALDELIX_TopicInfo).ToString()))
+			{
+				if (ti.CreaterID != cardno)
+					lst.Add(ti);
+			}
+			return lst;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]public IList getPersonTopic(string cardno)
@@ -203,7 +260,47 @@ namespace JALDELIX.Server.Remoting
 
 		[MethodImpl(MethodImplOptions.NoInlining)]public JALDELIX_TopicInfo getTopticRevertInfo(JALDELIX_TopicInfo _ti)
 		{
-			return null;
+			IList lst = store.GetData(typeof(JALDELIX_TopicInfo).ToString());
+			int at = IndexOf(lst, _ti.ID);
+			return at < 0 ? null : (JALDELIX_TopicInfo)lst[at];
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]public JALDELIX_TopicInfo CreatePersonTopic(JALDELIX_TopicInfo _ti)
+		{
+			lock (store)
+			{
+				IList lst = store.GetData(typeof(JALDELIX_TopicInfo).ToString());
+				_ti.ID = Guid.NewGuid().ToString();
+				_ti.SendFlag = 1;
+				_ti.SendTime = DateTime.Now;
+				_ti.NewFlag = false;
+				lst.Add(_ti);
+				store.UpdateData(typeof(JALDELIX_TopicInfo).ToString(), lst);
+				return _ti;
+			}
+		}
+
+		/// <summary>
+		/// Files the reply under the stored topic whose ID it carries; null when there is none.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]public JALDELIX_RevertInfo CreatePersonRevertInfo(JALDELIX_RevertInfo _ri)
+		{
+			lock (store)
+			{
+				IList lst = store.GetData(typeof(JALDELIX_TopicInfo).ToString());
+				int at = IndexOf(lst, _ri.TopicID);
+				if (at < 0)
+					return null;
+				_ri.ID = Guid.NewGuid().ToString();
+				_ri.SendFlag = 1;
+				_ri.SendTime = DateTime.Now;
+				_ri.NewFlag = false;
+				JALDELIX_TopicInfo ti = (JALDELIX_TopicInfo)lst[at];
+				ti.RevertInfo.Add(_ri);
+				ti.RevertFlag = 1;
+				store.UpdateData(typeof(JALDELIX_TopicInfo).ToString(), lst);
+				return _ri;
+			}
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -348,7 +445,22 @@ namespace JALDELIX.Server.Remoting
       return false;
     }
 
+    /// <summary>
+    /// Action 0, {userid, List of the IDs the client holds}: that user's stored course-ware study
+    /// records that the client lacks.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)] public object DEReturnObject(int actionType,object[] o){ 
+      if (actionType == 0)
+      {
+        List<JALDELIXStudyCourseWareRecord> lst = new List<JALDELIXStudyCourseWareRecord>();
+        List<string> have = (List<string>)o[1];
+        foreach (JALDELIXStudyCourseWareRecord r in store.GetData(typeof(JALDELIXStudyCourseWareRecord).ToString()))
+        {
+          if (r.UserID == (string)o[0] && !have.Contains(r.ID))
+            lst.Add(r);
+        }
+        return lst;
+      }
       return null; 
     }
 
