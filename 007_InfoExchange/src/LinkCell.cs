@@ -141,6 +141,11 @@ namespace InfoExchange
     internal class ASItem : ToolStripMenuItem
     {
         private JALDELIX_Accessories _localas;
+        public ASItem(JALDELIX_Accessories _as)
+            : base(Path.GetFileName(_as.FileName))
+        {
+            _localas = _as;
+        }
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
@@ -156,7 +161,7 @@ namespace InfoExchange
                 string file = dir + "\\" + Path.GetFileName(_localas.FileName);
                 // The trailing separator is needed so that a sibling folder such as "temp2" does
                 // not pass the prefix test.
-                string fullDir = Path.GetFullPath(dir).TrimEnd('\\') + "\\";
+                string fullDir = Path.GetFullPath(dir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 // Path.GetFileName strips directories from the stored name, and this check still
                 // rejects any path that resolves outside the temp folder, so a stored name cannot
                 // write elsewhere.
@@ -193,6 +198,12 @@ namespace InfoExchange
     internal class ASAllSaveItem : ToolStripMenuItem
     {
         private System.Collections.IList _localas;
+
+        public ASAllSaveItem(System.Collections.IList _as)
+            : base("全部保存")
+        {
+            _localas = _as;
+        }
 
         protected override void OnClick(EventArgs e)
         {

@@ -40,6 +40,24 @@ namespace InfoExchange
         }
 
         /// <summary>
+        /// 初始化信息类型: the topic types in the local store, and one entry for all of them first.
+        /// </summary>
+        private void initType()
+        {
+            lstGetTopicType = SaveData.getInstance().getData(typeof(BaseTopicType).ToString());
+            _htTopictype.Clear();
+            tsbComType.Items.Clear();
+            tsbComType.Items.Add("全部");
+            for (int i = 0; i < lstGetTopicType.Count; i++)
+            {
+                BaseTopicType tt = (BaseTopicType)lstGetTopicType[i];
+                _htTopictype[tt.ID.Trim()] = tt.Name;
+                tsbComType.Items.Add(tt.Name);
+            }
+            tsbComType.SelectedIndex = 0;
+        }
+
+        /// <summary>
         /// Returns an empty string when the type ID is not in the lookup table.
         /// </summary>
         private string getTopicName(string topictypeid)
@@ -648,9 +666,24 @@ namespace InfoExchange
 
         }
 
-        private void tsbComType_Click(object sender, EventArgs e)
+        /// <summary>
+        /// 按信息类型筛选
+        /// </summary>
+        private void tsbComType_SelectedIndexChanged(object sender, EventArgs e)
         {
-
+            System.Collections.IList lst = SaveData.getInstance().getData(typeof(JALDELIX_TopicInfo).ToString());
+            if (tsbComType.SelectedIndex > 0)
+            {
+                string typeid = ((BaseTopicType)lstGetTopicType[tsbComType.SelectedIndex - 1]).ID.Trim();
+                System.Collections.IList lstType = new System.Collections.ArrayList();
+                for (int i = 0; i < lst.Count; i++)
+                {
+                    if (((JALDELIX_TopicInfo)lst[i]).TopicType.Trim().Equals(typeid))
+                        lstType.Add(lst[i]);
+                }
+                lst = lstType;
+            }
+            getInfoData(lst);
         }
         #endregion
 
@@ -689,13 +722,12 @@ namespace InfoExchange
         {
             object _obj = GridSelect();
 
-            // With nothing selected, reply and delete are turned off but sync is switched on, even
-            // when the constructor left it off for offline use.
+            // With nothing selected, reply and delete are turned off; sync stays off while offline.
             if (_obj == null)
             {
                 tsbDel.Enabled = false;
                 tsbRe.Enabled = false;
-                tsbSendOrGet.Enabled = true;
+                tsbSendOrGet.Enabled = Global.OnLine;
             }
             else
             {
@@ -742,7 +774,7 @@ namespace InfoExchange
                         tsbRe.Enabled = false;
                         tsbDel.Enabled = false;
                     }
-                    tsbSendOrGet.Enabled = true;
+                    tsbSendOrGet.Enabled = Global.OnLine;
                     SetSingleData(_ri);
                 }
             }

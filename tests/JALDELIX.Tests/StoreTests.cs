@@ -63,5 +63,22 @@ namespace JALDELIX.Tests
             Assert.Equal(2, lst.Count);
             Assert.True(((JALDELIX_VisitRecord)lst[1]).DeleFlag);
         }
+    
+        [Fact]
+        public void ListsTheApplicationsAssembliesAndTheUserControlsInOne()
+        {
+            string dir = Temp.Folder();
+            Directory.CreateDirectory(dir + "Localdata");
+            File.Copy(typeof(JALDELIX.DataControl.PanelControl).Assembly.Location, dir + "JALDELIX.DataControl.dll");
+            foreach (string name in new[] { "log4net.dll", "client.exe", "notes.txt" })
+                File.WriteAllText(dir + name, "");
+            var store = new SaveDataToFile { SystemPath = dir };
+
+            var found = store.GetAppExeorDll();
+            Assert.Equal(2, found.Count);
+            Assert.Contains("client.exe", found);
+            Assert.Contains("JALDELIX.DataControl.dll", found);
+            Assert.Equal(new[] { "JALDELIX.DataControl.PanelControl" }, store.getAssemblyAtt("JALDELIX.DataControl.dll"));
+        }
     }
 }
