@@ -71,7 +71,20 @@ namespace SourceGrid
 
     public class ColumnInfo
     {
-        public int Width { get; set; } = 80;
+        private readonly Grid grid;
+        private int width = 80;
+
+        internal ColumnInfo(Grid grid)
+        {
+            this.grid = grid;
+        }
+
+        public int Width
+        {
+            get { return width; }
+            set { width = value; grid.Changed(); }
+        }
+
         public AutoSizeMode AutoSizeMode { get; set; }
     }
 
@@ -140,7 +153,7 @@ namespace SourceGrid
             get { return columns.Count; }
             set
             {
-                while (columns.Count < value) columns.Add(new ColumnInfo());
+                while (columns.Count < value) columns.Add(new ColumnInfo(this));
                 columns.RemoveRange(value, columns.Count - value);
                 for (int i = 0; i < rows.Count; i++)
                 {
@@ -183,7 +196,7 @@ namespace SourceGrid
             Changed();
         }
 
-        private void Changed()
+        internal void Changed()
         {
             int width = 0;
             foreach (ColumnInfo column in columns)

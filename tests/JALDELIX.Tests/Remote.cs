@@ -26,10 +26,10 @@ namespace JALDELIX.Tests
             probe.Stop();
             Server.ctype = type;
             Server.Start();
-            if (type == CHANNELTYPE.HTTP && ChannelServices.GetChannel("binary http") == null)
+            if (type == CHANNELTYPE.HTTP && ChannelServices.GetChannel("client http") == null)
             {
                 // Mono's SOAP formatter, the HTTP channel's default, cannot carry a DateTime field.
-                var props = new Hashtable { { "name", "binary http" }, { "priority", 10 } };
+                var props = new Hashtable { { "name", "client http" }, { "priority", 10 } };
                 ChannelServices.RegisterChannel(new HttpClientChannel(props, new BinaryClientFormatterSinkProvider()), false);
             }
             Url = type.ToString().ToLower() + "://localhost:" + Server.iPort + "/JALDELIXServerProvider";
