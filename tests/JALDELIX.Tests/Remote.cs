@@ -20,10 +20,7 @@ namespace JALDELIX.Tests
         public Remote(CHANNELTYPE type = CHANNELTYPE.TCP)
         {
             ServerProvider.store.SystemPath = Temp.Folder();
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Server.iPort = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            Server.iPort = FreePort();
             Server.ctype = type;
             Server.Start();
             if (type == CHANNELTYPE.HTTP && ChannelServices.GetChannel("client http") == null)
@@ -34,6 +31,15 @@ namespace JALDELIX.Tests
             }
             Url = type.ToString().ToLower() + "://localhost:" + Server.iPort + "/JALDELIXServerProvider";
             Provider = (IServerProvider)Activator.GetObject(typeof(IServerProvider), Url);
+        }
+
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         /// <summary>Global set as the client program sets it, for user CARDNO.</summary>

@@ -1,10 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Net.Sockets;
 using JALDELIX.Data.Base;
 using JALDELIX.Data.Exchange;
 using JALDELIX.Data.WR;
+using JALDELIX.Server.Data.Core;
 using JALDELIX.Server.Remoting;
 using Studio.Data.ToFile;
 using Xunit;
@@ -26,6 +28,50 @@ namespace JALDELIX.Tests
 
             remote.Dispose();
             Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", remote.Server.iPort));
+        }
+
+        /// <summary>Standard input whose Enter comes once a client has called the server.</summary>
+        class EnterAfterACall : StringReader
+        {
+            readonly string url;
+            public IList Answer;
+
+            public EnterAfterACall(string url) : base("") { this.url = url; }
+
+            public override string ReadLine()
+            {
+                Answer = ((IServerProvider)Activator.GetObject(typeof(IServerProvider), url)).getPersonReceiptInfo("x");
+                return "";
+            }
+        }
+
+        [Fact]
+        public void ProgramStoresItsArgumentsAndStartsFromThemUntilEnter()
+        {
+            Directory.SetCurrentDirectory(Temp.Folder());
+            int port = Remote.FreePort();
+            string url = "tcp://localhost:" + port + "/JALDELIXServerProvider";
+            TextReader stdin = Console.In;
+            TextWriter stdout = Console.Out;
+            try
+            {
+                foreach (var args in new[] { new[] { "tcp", port.ToString() }, new string[0] })
+                {
+                    var enter = new EnterAfterACall(url);
+                    var output = new StringWriter();
+                    Console.SetIn(enter);
+                    Console.SetOut(output);
+                    typeof(JALDELIXServer).Assembly.EntryPoint.Invoke(null, new object[] { args });
+                    Assert.Contains(url, output.ToString());
+                    Assert.NotNull(enter.Answer);
+                }
+            }
+            finally
+            {
+                Console.SetIn(stdin);
+                Console.SetOut(stdout);
+            }
+            Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));
         }
 
         static JALDELIXStudyCourseWareRecord Study(string id, string user = "A") => new JALDELIXStudyCourseWareRecord { ID = id, UserID = user };

@@ -11,9 +11,18 @@ namespace JALDELIX.Tests
     /// <summary>A new temporary folder that the client's local store points at.</summary>
     static class Temp
     {
+        static readonly string Root = Path.Combine(Path.GetTempPath(), "jaldelix-tests");
+
+        /// <summary>The folders of the last run are removed at the start of the next.</summary>
+        static Temp()
+        {
+            if (Directory.Exists(Root))
+                Directory.Delete(Root, true);
+        }
+
         public static string Folder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "jaldelix-" + Guid.NewGuid().ToString("N")) + "/";
+            string dir = Path.Combine(Root, Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(dir);
             return dir;
         }
