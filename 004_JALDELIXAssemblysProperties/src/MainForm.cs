@@ -31,7 +31,7 @@ namespace JALDELIX.Assemblys
             MainMenuStrip = menuStrip1;
             Icon = Properties.Resources.App;
             Size = new System.Drawing.Size(800, 680);
-            Text = "信息交流 - " + Global.user.Name + (Global.OnLine ? "" : " (离线)");
+            Text = "信息交流 - " + Global.user.Name;
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace JALDELIX.Assemblys
             if (ChannelServices.GetChannel("client tcp") == null)
                 ChannelServices.RegisterChannel(new TcpClientChannel(new Hashtable { { "name", "client tcp" }, { "priority", 10 } }, null), false);
             if (ChannelServices.GetChannel("client http") == null)
-                ChannelServices.RegisterChannel(new HttpClientChannel(new Hashtable { { "name", "client http" }, { "priority", 10 } }, new BinaryClientFormatterSinkProvider()), false);
+                ChannelServices.RegisterChannel(new HttpClientChannel(new Hashtable { { "name", "client http" }, { "priority", 10 } }, new BinaryClientFormatterSinkProvider { Next = new ClosingSinkProvider() }), false);
             Global.user = new JALDELIXUserInfo();
             Global.user.CardNO = cardno;
             Global.user.Name = name;

@@ -1,9 +1,7 @@
 using System;
-using System.Collections;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Http;
+using JALDELIX.Assemblys;
 using JALDELIX.Data.Exchange;
 using JALDELIX.Server.Data.Core;
 using JALDELIX.Server.Remoting;
@@ -23,14 +21,9 @@ namespace JALDELIX.Tests
             Server.iPort = FreePort();
             Server.ctype = type;
             Server.Start();
-            if (type == CHANNELTYPE.HTTP && ChannelServices.GetChannel("client http") == null)
-            {
-                // Mono's SOAP formatter, the HTTP channel's default, cannot carry a DateTime field.
-                var props = new Hashtable { { "name", "client http" }, { "priority", 10 } };
-                ChannelServices.RegisterChannel(new HttpClientChannel(props, new BinaryClientFormatterSinkProvider()), false);
-            }
             Url = type.ToString().ToLower() + "://localhost:" + Server.iPort + "/JALDELIXServerProvider";
-            Provider = (IServerProvider)Activator.GetObject(typeof(IServerProvider), Url);
+            Program.Start("0", "user 0", Url);
+            Provider = Global.Dataprovider;
         }
 
         public static int FreePort()
@@ -42,13 +35,10 @@ namespace JALDELIX.Tests
             return port;
         }
 
-        /// <summary>Global set as the client program sets it, for user CARDNO.</summary>
+        /// <summary>Global set by the client program's start, for user CARDNO.</summary>
         public Remote AsClient(string cardno)
         {
-            Global.Dataprovider = Provider;
-            Global.user = new JALDELIX.Data.Base.JALDELIXUserInfo { CardNO = cardno, Name = "user " + cardno };
-            Global.Userid = cardno;
-            Global.OnLine = true;
+            Program.Start(cardno, "user " + cardno, Url);
             return this;
         }
 
