@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections;
 using System.IO.Compression;
@@ -70,6 +71,8 @@ namespace Studio.Data.ToFile
                 _filename = GetFilefullname(_filename);
             else
                 _filename = Application.ExecutablePath;
+            if (_filename.Equals(""))
+                return null;
             if (_htAssembly.ContainsKey(_filename))
                 return (Assembly)_htAssembly[_filename];
             else
@@ -110,7 +113,7 @@ namespace Studio.Data.ToFile
                     {
                         if (genfile.Extension.ToLower().Equals(".exe") || genfile.Extension.ToLower().Equals(".dll"))
                         {
-                            if (!(genfile.Name.Equals("log4net.dll") || genfile.Name.Equals("NTools.dll") || genfile.Name.Equals("AxInterop.ShockwaveFlashObjects.dll") || genfile.Name.Equals("Interop.ShockwaveFlashObjects.dll") || genfile.Name.Equals("SourceGrid.Extensions.dll") || genfile.Name.Equals("Newtonsoft.Json.dll") || genfile.Name.Equals("CrystalUI.dll") || genfile.Name.Equals("DevAge.Core.dll") || genfile.Name.Equals("DevAge.Windows.Forms.dll") || genfile.Name.Equals("SourceGrid.dll") || genfile.Name.Equals("Studio.Data.bo.dll") || genfile.Name.Equals("Studio.Data.ToFile.dll") || genfile.Name.Equals("FastReport") || genfile.Name.Equals("FastReport.bat") || genfile.Name.Equals("FastReport.Bars") || genfile.Name.Equals("FastReport.Data") || genfile.Name.Equals("FastReport.Design") || genfile.Name.Equals("FastReport.Editor") || genfile.Name.Equals("FastReport.MSChart") || genfile.Name.Equals("FastReport.TypeEditors") || genfile.Name.Equals("FastReport.Utils") || genfile.Name.Equals("ZXing") || genfile.Name.Equals("ZXing.dll") || genfile.Name.Equals("ZXing.Net.dll")))
+                            if (!(genfile.Name.Equals("log4net.dll") || genfile.Name.Equals("NTools.dll") || genfile.Name.Equals("AxInterop.ShockwaveFlashObjects.dll") || genfile.Name.Equals("Interop.ShockwaveFlashObjects.dll") || genfile.Name.Equals("SourceGrid.Extensions.dll") || genfile.Name.Equals("Newtonsoft.Json.dll") || genfile.Name.Equals("CrystalUI.dll") || genfile.Name.Equals("DevAge.Core.dll") || genfile.Name.Equals("DevAge.Windows.Forms.dll") || genfile.Name.Equals("SourceGrid.dll") || genfile.Name.Equals("Studio.Data.bo.dll") || genfile.Name.Equals("Studio.Data.ToFile.dll") || genfile.Name.Equals("FastReport.dll") || genfile.Name.Equals("FastReport.bat") || genfile.Name.Equals("FastReport.Bars.dll") || genfile.Name.Equals("FastReport.Data.dll") || genfile.Name.Equals("FastReport.Design.dll") || genfile.Name.Equals("FastReport.Editor.dll") || genfile.Name.Equals("FastReport.MSChart.dll") || genfile.Name.Equals("FastReport.TypeEditors.dll") || genfile.Name.Equals("FastReport.Utils.dll") || genfile.Name.Equals("ZXing") || genfile.Name.Equals("ZXing.dll") || genfile.Name.Equals("ZXing.Net.dll")))
                                 AppName.Add(genfile.Name);
                         }
                     }
@@ -219,7 +222,7 @@ namespace Studio.Data.ToFile
             catch (Exception ex)
             {
                 error = ex.ToString();
-                return new ArrayList();
+                throw;
             }
             finally
             {
@@ -251,7 +254,7 @@ namespace Studio.Data.ToFile
             catch (Exception ex)
             {
                 error = ex.ToString();
-                return null;
+                throw;
             }
             finally
             {
@@ -273,9 +276,10 @@ namespace Studio.Data.ToFile
                 {
                     stream = fileinfo.OpenRead();
                     BinaryFormatter bFormat = new BinaryFormatter();
+                    bFormat.Binder = new ExDataBinder();
                     object obj = (object)bFormat.Deserialize(stream);
                     byte[] compbyte = (byte[])obj;
-                    return (IList)DecompressToObject(compbyte);
+                    return (IList)DecompressToObject(compbyte, bFormat.Binder);
                 }
                 else
                     return new ArrayList();
@@ -283,6 +287,7 @@ namespace Studio.Data.ToFile
             catch (Exception ex)
             {
                 error = ex.ToString();
+                throw;
             }
             finally
             {
@@ -291,7 +296,6 @@ namespace Studio.Data.ToFile
                     stream.Close();
                 }
             }
-            return new ArrayList();
         }
         public void UpdateData(string filename, IList lstData)
         {
@@ -299,7 +303,8 @@ namespace Studio.Data.ToFile
             try
             {
                 FileInfo fileinfo = new FileInfo(GetFileString(filename));
-                if (fileinfo.Exists)
+                // A list to save replaces the old file only once it is written whole.
+                if (fileinfo.Exists && lstData.Count == 0)
                 {
                     fileinfo.Delete();
                 }
@@ -311,6 +316,7 @@ namespace Studio.Data.ToFile
             catch (Exception ex)
             {
                 error = ex.ToString();
+                throw;
             }
         }
         public void UpdateData(string filename, object lstData)
@@ -319,7 +325,7 @@ namespace Studio.Data.ToFile
             try
             {
                 FileInfo fileinfo = new FileInfo(GetFileString(filename));
-                if (fileinfo.Exists)
+                if (fileinfo.Exists && lstData == null)
                 {
                     fileinfo.Delete();
                 }
@@ -331,6 +337,7 @@ namespace Studio.Data.ToFile
             catch (Exception ex)
             {
                 error = ex.ToString();
+                throw;
             }
         }
         public void UpdateData(string filename, byte[] _data)
@@ -339,7 +346,7 @@ namespace Studio.Data.ToFile
             try
             {
                 FileInfo fileinfo = new FileInfo(GetFileString(filename));
-                if (fileinfo.Exists)
+                if (fileinfo.Exists && _data == null)
                 {
                     fileinfo.Delete();
                 }
@@ -351,6 +358,7 @@ namespace Studio.Data.ToFile
             catch (Exception ex)
             {
                 error = ex.ToString();
+                throw;
             }
         }
         public void UpdateExData(string filename, IList lstData)
@@ -359,7 +367,7 @@ namespace Studio.Data.ToFile
             try
             {
                 FileInfo fileinfo = new FileInfo(filename);
-                if (fileinfo.Exists)
+                if (fileinfo.Exists && lstData.Count == 0)
                 {
                     fileinfo.Delete();
                 }
@@ -371,6 +379,7 @@ namespace Studio.Data.ToFile
             catch (Exception ex)
             {
                 error = ex.ToString();
+                throw;
             }
         }
         void SaveExData(string filename, IList lstSave)
@@ -378,14 +387,15 @@ namespace Studio.Data.ToFile
             Stream stream = null;
             try
             {
-                FileInfo fileinfo = new FileInfo(filename);
-                stream = fileinfo.OpenWrite();
+                FileInfo fileinfo = new FileInfo(filename + ".new");
+                stream = fileinfo.Create();
                 BinaryFormatter bFomat = new BinaryFormatter();
                 byte[] compbyte = CompressedToBytes(lstSave);
                 bFomat.Serialize(stream, (object)compbyte);
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -394,20 +404,22 @@ namespace Studio.Data.ToFile
                     stream.Close();
                 }
             }
+            ReplaceFile(filename);
         }
         void SaveData(string filename, IList lstSave)
         {
             Stream stream = null;
             try
             {
-                FileInfo fileinfo = new FileInfo(GetFileString(filename));
-                stream = fileinfo.OpenWrite();
+                FileInfo fileinfo = new FileInfo(GetFileString(filename) + ".new");
+                stream = fileinfo.Create();
                 BinaryFormatter bFomat = new BinaryFormatter();
                 byte[] compbyte = CompressedToBytes(lstSave);
                 bFomat.Serialize(stream, (object)compbyte);
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -416,20 +428,22 @@ namespace Studio.Data.ToFile
                     stream.Close();
                 }
             }
+            ReplaceFile(GetFileString(filename));
         }
         void SaveData(string filename, object lstSave)
         {
             Stream stream = null;
             try
             {
-                FileInfo fileinfo = new FileInfo(GetFileString(filename));
-                stream = fileinfo.OpenWrite();
+                FileInfo fileinfo = new FileInfo(GetFileString(filename) + ".new");
+                stream = fileinfo.Create();
                 BinaryFormatter bFomat = new BinaryFormatter();
                 byte[] compbyte = CompressedToBytes(lstSave);
                 bFomat.Serialize(stream, (object)compbyte);
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -438,19 +452,21 @@ namespace Studio.Data.ToFile
                     stream.Close();
                 }
             }
+            ReplaceFile(GetFileString(filename));
         }
         void SaveData(string filename, byte[] _data)
         {
             Stream stream = null;
             try
             {
-                FileInfo fileinfo = new FileInfo(GetFileString(filename));
-                stream = fileinfo.OpenWrite();
+                FileInfo fileinfo = new FileInfo(GetFileString(filename) + ".new");
+                stream = fileinfo.Create();
                 BinaryFormatter bFomat = new BinaryFormatter();
                 bFomat.Serialize(stream, _data);
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -459,6 +475,7 @@ namespace Studio.Data.ToFile
                     stream.Close();
                 }
             }
+            ReplaceFile(GetFileString(filename));
         }
         private byte[] CompressedToBytes(object obj)
         {
@@ -478,16 +495,17 @@ namespace Studio.Data.ToFile
             {
                 ds.Close();
                 ms.Close();
+                throw;
             }
-            return null;
         }
-        public object DecompressToObject(byte[] ary)
+        public object DecompressToObject(byte[] ary, SerializationBinder binder = null)
         {
             MemoryStream ms = new MemoryStream(ary);
             DeflateStream ds = new DeflateStream(ms, CompressionMode.Decompress);
             try
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = binder;
                 object myobj = bf.Deserialize(ds);
                 ds.Close();
                 ms.Close();
@@ -497,8 +515,43 @@ namespace Studio.Data.ToFile
             {
                 ds.Close();
                 ms.Close();
+                throw;
             }
-            return null;
+        }
+        /// <summary>
+        /// Puts the newly written filename + ".new" in the place of filename, so that a failed
+        /// write leaves the old file whole.
+        /// </summary>
+        static void ReplaceFile(string filename)
+        {
+            if (File.Exists(filename))
+                File.Replace(filename + ".new", filename, null);
+            else
+                File.Move(filename + ".new", filename);
+        }
+        /// <summary>
+        /// Lets a data file read by path hold only plain values, lists and the types of the
+        /// application's own assemblies (those in its folder), so that reading it runs no other
+        /// type's code.
+        /// </summary>
+        class ExDataBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, true);
+                if (!Allowed(type))
+                    throw new SerializationException(type.FullName);
+                return type;
+            }
+            static bool Allowed(Type type)
+            {
+                if (type.IsArray)
+                    return Allowed(type.GetElementType());
+                if (type.IsGenericType)
+                    return type.GetGenericTypeDefinition() == typeof(List<>) && Array.TrueForAll(type.GetGenericArguments(), Allowed);
+                return type.IsPrimitive || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal) || type == typeof(ArrayList)
+                    || File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(type.Assembly.Location)));
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.IO;
+using System.Runtime.Serialization;
 using JALDELIX.Data.Base;
 using JALDELIX.Data.Exchange;
 using Studio.Data.ToFile;
@@ -9,6 +10,8 @@ namespace JALDELIX.Tests
 {
     public class StoreTests
     {
+        class Unwritable { }
+
         static JALDELIX_VisitRecord Visit(string id, bool isNew = false) => new JALDELIX_VisitRecord { ID = id, NewFlag = isNew };
 
         [Fact]
@@ -23,6 +26,10 @@ namespace JALDELIX.Tests
             Assert.True(((JALDELIX_VisitRecord)back[1]).NewFlag);
             Assert.True(again.FileExist("visits"));
 
+            // A list that cannot be written fails the save and leaves the stored one whole.
+            Assert.Throws<SerializationException>(() => again.UpdateData("visits", new ArrayList { new Unwritable() }));
+            Assert.Equal(2, again.GetData("visits").Count);
+
             again.UpdateData("visits", new ArrayList());
             Assert.False(again.FileExist("visits"));
             Assert.Empty(again.GetData("visits"));
@@ -33,9 +40,15 @@ namespace JALDELIX.Tests
         {
             string file = Path.Combine(Temp.Folder(), "export.dat");
             var store = new SaveDataToFile();
-            store.UpdateExData(file, new ArrayList { "x", "y" });
-            Assert.Equal(new ArrayList { "x", "y" }, store.GetExData(file));
+            store.UpdateExData(file, new ArrayList { "x", Visit("y") });
+            IList back = store.GetExData(file);
+            Assert.Equal("x", back[0]);
+            Assert.Equal("y", ((JALDELIX_VisitRecord)back[1]).ID);
             Assert.Empty(store.GetExData(file + ".missing"));
+
+            // Only plain values, lists and the application's own types are read from such a file.
+            store.UpdateExData(file, new ArrayList { new System.Version(1, 2) });
+            Assert.Throws<SerializationException>(() => store.GetExData(file));
         }
 
         [Fact]
