@@ -189,8 +189,9 @@ namespace InfoExchange
 
                 Utilities.OpenFile(file);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "打开附件失败", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }

@@ -144,10 +144,10 @@ namespace InfoExchange
             SourceGrid.Cells.ColumnHeader faqianren = new SourceGrid.Cells.ColumnHeader("发起人");
             faqianren.View = headerView;
             faqianren.AutomaticSortEnabled = false;
-            SourceGrid.Cells.ColumnHeader faqiao = new SourceGrid.Cells.ColumnHeader("发起区/段");
+            SourceGrid.Cells.ColumnHeader faqiao = new SourceGrid.Cells.ColumnHeader("创建时间");
             faqiao.View = headerView;
             faqiao.AutomaticSortEnabled = false;
-            SourceGrid.Cells.ColumnHeader faxinshijian = new SourceGrid.Cells.ColumnHeader("发信时间");
+            SourceGrid.Cells.ColumnHeader faxinshijian = new SourceGrid.Cells.ColumnHeader("状态");
             faxinshijian.View = headerView;
             faxinshijian.AutomaticSortEnabled = false;
 
@@ -238,8 +238,7 @@ namespace InfoExchange
             gridData[i, 4] = new SourceGrid.Cells.Cell(getTopicName(_ti.TopicType.ToString().Trim()));
             gridData[i, 5] = new SourceGrid.Cells.Cell(_ti.TitleInfo);
             gridData[i, 6] = new SourceGrid.Cells.Cell(getSendOrReObject(_ti.CreaterID));
-            // Column 7 carries the creation time and column 8 the send status, even though their
-            // headers read area/section and send time.
+            // Column 7 carries the creation time and column 8 the send status.
             gridData[i, 7] = new SourceGrid.Cells.Cell(_ti.CreatTime.ToString("yyyy-MM-dd HH:mm:ss"));
             if (_ti.SendFlag == 0)
                 gridData[i, 8] = new SourceGrid.Cells.Cell("未发送");
@@ -361,6 +360,7 @@ namespace InfoExchange
 
             System.Collections.IList lstSaveData = new System.Collections.ArrayList();
             System.Collections.IList lstsend = new System.Collections.ArrayList();
+            bool sendFailed = false;
             foreach (object key in htLatesTopicInfo.Keys)
             {
                 object obj = key;
@@ -383,6 +383,8 @@ namespace InfoExchange
                         lstsend.Add(infoData.ID);
                         lstSaveData.Add(reSave);
                     }
+                    else
+                        sendFailed = true;
                 }
                 //发送他人信息的答复信息
                 if (infoData.CreaterID != Global.user.CardNO)
@@ -399,6 +401,8 @@ namespace InfoExchange
                                 irf.SendTime = reSave.SendTime;
                                 irf.ID = reSave.ID;
                             }
+                            else
+                                sendFailed = true;
                         }
                         
                     }
@@ -439,9 +443,12 @@ namespace InfoExchange
             ///重新获取消息
             getInfoData(lstbaocunshuju);
 
-            // This message is shown even when sends returned null and were skipped; a server call
+            // A send that the server refused (null) stays unsent and is reported; a server call
             // that throws ends the method before anything is saved.
-            MessageBox.Show("发送、接受信息成功！","已接受/发送", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (sendFailed)
+                MessageBox.Show("接受信息成功，部分信息发送失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            else
+                MessageBox.Show("发送、接受信息成功！","已接受/发送", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
 
         }
@@ -460,6 +467,7 @@ namespace InfoExchange
 
             System.Collections.IList lstSaveData = new System.Collections.ArrayList();
             System.Collections.IList lstsend = new System.Collections.ArrayList();
+            bool sendFailed = false;
             foreach (object key in htLatesTopicInfo.Keys)
             {
                 object obj = key;
@@ -474,6 +482,8 @@ namespace InfoExchange
                         lstsend.Add(infoData.ID);
                         lstSaveData.Add(reSave);
                     }
+                    else
+                        sendFailed = true;
                 }
                 //发送他人信息的答复信息
                 if (infoData.CreaterID != Global.user.CardNO)
@@ -490,6 +500,8 @@ namespace InfoExchange
                                 irf.SendTime = reSave.SendTime;
                                 irf.ID = reSave.ID;
                             }
+                            else
+                                sendFailed = true;
                         }
 
                     }
@@ -526,7 +538,10 @@ namespace InfoExchange
             ///重新获取消息
             getInfoData(lstbaocunshuju);
 
-            MessageBox.Show("发送信息成功！", "已发送", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (sendFailed)
+                MessageBox.Show("部分信息发送失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            else
+                MessageBox.Show("发送信息成功！", "已发送", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         /// <summary>
         /// Same as the receive half of tsbSendOrGet_Click, including the refresh of the user's own

@@ -191,7 +191,8 @@ namespace JALDELIX.Tests
 
             var items = ((ToolStripDropDownButton)Item(list, "tsdbAs")).DropDownItems;
             Assert.Equal("a.txt", items[0].Text);
-            items[0].PerformClick();
+            // No program here opens a file, so after writing it the client says so in a box.
+            Ui.Answering(() => items[0].PerformClick(), Ui.Ok(new List<string>()));
             string opened = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "temp", "a.txt");
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(opened));
             File.Delete(opened);
