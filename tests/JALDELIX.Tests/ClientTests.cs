@@ -16,16 +16,15 @@ namespace JALDELIX.Tests
         public void StartsOfflineWithoutAServerAndOnlineWithOne()
         {
             Temp.ClientStore();
-            string url;
             using (var remote = new Remote())
             {
-                url = remote.Url;
-                Program.Start("111100001234", "张三", url);
+                Program.Start("111100001234", "张三", remote.Url);
                 Assert.True(Global.OnLine);
                 Assert.Equal("111100001234", Global.user.CardNO);
                 Assert.Equal("111100001234", Global.Userid);
             }
-            Program.Start("111100001234", "张三", url);
+            // A port no server listened on: a stopped server's open connections may still answer.
+            Program.Start("111100001234", "张三", "tcp://localhost:" + Remote.FreePort() + "/JALDELIXServerProvider");
             Assert.False(Global.OnLine);
             using (var main = new MainForm())
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using JALDELIX.Assemblys;
@@ -26,13 +27,16 @@ namespace JALDELIX.Tests
             Provider = Global.Dataprovider;
         }
 
+        static readonly HashSet<int> given = new HashSet<int>();
+
+        /// <summary>A free port not given before in this run, to which no stopped server's connection is left open.</summary>
         public static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            return port;
+            return given.Add(port) ? port : FreePort();
         }
 
         /// <summary>Global set by the client program's start, for user CARDNO.</summary>

@@ -57,7 +57,8 @@ namespace JALDELIX.Tests
             {
                 foreach (var args in new[] { new[] { "tcp", port.ToString() }, new string[0] })
                 {
-                    var enter = new EnterAfterACall(url);
+                    // The second call names the host anew, so it opens a connection to the new server.
+                    var enter = new EnterAfterACall(args.Length == 0 ? url.Replace("localhost", "127.0.0.1") : url);
                     var output = new StringWriter();
                     Console.SetIn(enter);
                     Console.SetOut(output);
