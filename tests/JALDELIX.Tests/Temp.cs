@@ -18,7 +18,11 @@ namespace JALDELIX.Tests
         {
             if (Directory.Exists(Root))
                 Directory.Delete(Root, true);
+            Directory.CreateDirectory(Root);
         }
+
+        /// <summary>A file to choose in a file dialog, in the folder that every run makes again.</summary>
+        public static string DialogFile(string name) => Path.Combine(Root, name);
 
         public static string Folder()
         {

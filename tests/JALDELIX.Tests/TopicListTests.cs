@@ -62,7 +62,7 @@ namespace JALDELIX.Tests
         public void CreateAMessageAndEditItWhileUnsent()
         {
             SaveData.getInstance().Save(new ArrayList { new BaseTopicType { ID = "n", Name = "通知" } });
-            string file = Path.Combine(Temp.Folder(), "plan.txt");
+            string file = Temp.DialogFile("plan.txt");
             File.WriteAllText(file, "attached");
             TopicList list = Open();
 
@@ -197,7 +197,7 @@ namespace JALDELIX.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(opened));
             File.Delete(opened);
 
-            string saved = Path.Combine(Temp.Folder(), "copy.txt");
+            string saved = Temp.DialogFile("copy.txt");
             Ui.Answering(() => items[2].PerformClick(), Ui.ChooseFile(saved));
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(saved));
         }

@@ -50,12 +50,18 @@ namespace JALDELIX.Tests
         /// <summary>A message box: its text is kept in said, then it is closed.</summary>
         public static Action<Form> Ok(List<string> said) => f => { said.Add(Get<string>(f, "msgbox_text")); f.Close(); };
 
-        /// <summary>An open or save file dialog: the path is typed in and confirmed.</summary>
+        /// <summary>
+        /// An open or save file dialog: the path's folder, then the path, is typed in and confirmed.
+        /// Mono's dialog opens in the folder it last showed and hangs when that folder is gone.
+        /// </summary>
         public static Action<Form> ChooseFile(string path) => f =>
         {
             object dialog = Get<object>(f, "owner");
-            Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-            Get<Button>(dialog, "openSaveButton").PerformClick();
+            foreach (string typed in new[] { System.IO.Path.GetDirectoryName(path), path })
+            {
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = typed;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            }
         };
 
         /// <summary>A mouse click on the grid's cell; rows are 20 pixels high.</summary>
