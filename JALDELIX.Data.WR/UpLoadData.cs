@@ -1,5 +1,5 @@
 namespace JALDELIX.Data.WR{using JALDELIX.Data.Base;using JALDELIX.Data.Exchange;using log4net;using NTools.Services;using System;using System.Collections;using System.Collections.Generic;public   class UpLoadData
-{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public UpLoadData()
+{public UpLoadData()
 {
 }public bool UpLoadStudyCourseWareRecord()
 {
@@ -29,7 +29,7 @@ IList list1 = SaveData.getInstance().getData(typeof(JALDELIXStudyCourseWareRecor
 {List<JALDELIXStudyCourseWareRecord> List = (List<JALDELIXStudyCourseWareRecord>)obj;if (List.Count > 0)
 {for (int i = 0; i < List.Count;i++)
 {List[i].saveOverid = List[i].ID;List[i].NewFlag = false;List[i].UpdateFlag = false;List[i].DeleFlag = false;List[i].UpLoadFlag = true;list2.Add(List[i]);}SaveData.getInstance().Save(list2);}}}catch (Exception ex)
-{ShowUpdateInfo.getInstance().writelog("下载报表时出错" + ex.Message);}}[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private string getIDstring()
+{ShowUpdateInfo.getInstance().writelog("下载报表时出错" + ex.Message);}}private string getIDstring()
 {
 // An empty format string gives the default hyphenated form, e.g.
 // "xxxxxxxx-xxxx-xxxx-xxxx-xxxxxxxxxxxx".

@@ -3,7 +3,6 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting.Channels.Http;
-using System.Runtime.CompilerServices;
 
 
 namespace JALDELIX.Server.Remoting
@@ -13,14 +12,12 @@ namespace JALDELIX.Server.Remoting
 		public CHANNELTYPE ctype;
         public int iPort;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public JALDELIXServer()
         {
             ctype = CHANNELTYPE.TCP;
             iPort = 8888;
         }
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void UnRegisterChannel(CHANNELTYPE channeltype)
         {
             string channeltypename = "http";
@@ -54,7 +51,6 @@ namespace JALDELIX.Server.Remoting
         /// </summary>
         /// <param name="port">监听的端口</param>
         /// <param name="channeltype">监听通道类型</param>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RegisterChannel(int port, CHANNELTYPE channeltype,WellKnownObjectMode wtype)
         {
             IChannel ichan = null;
@@ -69,7 +65,7 @@ namespace JALDELIX.Server.Remoting
         /// <summary>
         /// 开始监听
         /// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] public void Start()
+		public void Start()
         {
             try
             {
@@ -85,7 +81,7 @@ namespace JALDELIX.Server.Remoting
         /// <summary>
         /// 停止监听
         /// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)] public void Stop()
+		public void Stop()
         {
             try
             {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Runtime.CompilerServices;
 
 namespace JALDELIX.Server.Remoting
 {
@@ -12,7 +11,6 @@ namespace JALDELIX.Server.Remoting
 		public string strType;
         public int iPort;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ServerConfig()
         {
             strType = CHANNELTYPE.TCP.ToString();
@@ -20,14 +18,12 @@ namespace JALDELIX.Server.Remoting
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetConfigFilePath()
         {
             string path = "ServerProviderConfig.dat";
             return path;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Copy(ServerConfig config)
         {
             if (config == null) return;
@@ -35,7 +31,6 @@ namespace JALDELIX.Server.Remoting
             this.iPort = config.iPort;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save()
         {
             Stream s = null;
@@ -57,7 +52,6 @@ namespace JALDELIX.Server.Remoting
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Load()
         {
             Stream s = null;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using System.Runtime.CompilerServices;
 
 using JALDELIX.Data.Base;
 using NTools.Services;
@@ -30,20 +29,18 @@ namespace JALDELIX.Server.Remoting
 		}
 
 		#region "接口实现"
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ServerProvider()
         {
         }
 
 		public DateTime Now {
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return DateTime.Now;}
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public bool UpdateData(IList _lstData)
+		public bool UpdateData(IList _lstData)
 		{
 			return false;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public IList SaveData(IList _lstData)
+		public IList SaveData(IList _lstData)
 		{
 			// Each record comes back with the ID it was sent with, flags cleared and UpLoadFlag set;
 			// a new one is stored under a server ID, which it carries back in saveOverid.
@@ -80,169 +77,167 @@ namespace JALDELIX.Server.Remoting
 			}
 			return _lstData;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public string  AddSignup(JALDELIXUserInfo  _si,JALDELIXTrainPlan _plan ,int Signupid)
+		public string  AddSignup(JALDELIXUserInfo  _si,JALDELIXTrainPlan _plan ,int Signupid)
 		{
 			return "";
 		}
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IList getDataFromIAI(int dataType, string cardno, int qualiType)
         {
             return new ArrayList();
         }
-		[MethodImpl(MethodImplOptions.NoInlining)]public bool ModifyLoginPassword(string password,string userid)
+		public bool ModifyLoginPassword(string password,string userid)
 		{
 			return false;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public bool ModifyUserInfo(JALDELIXUserInfo _ui)
+		public bool ModifyUserInfo(JALDELIXUserInfo _ui)
 		{
 			return false;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public string SaveListData(IList lst,string strTempPath)
+		public string SaveListData(IList lst,string strTempPath)
 		{
 			return "";
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]public byte[] getFile4Download(string rarFileName)
+		public byte[] getFile4Download(string rarFileName)
 		{
 			return null; 
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public IList GetFlashList()
+		public IList GetFlashList()
 		{
 			return new ArrayList();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public byte[] GetFlashData(JALDELIXCourseWare _cw)
+		public byte[] GetFlashData(JALDELIXCourseWare _cw)
 		{
 			return null;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public IList GetData(string _userid)
+		public IList GetData(string _userid)
 		{
 			return new ArrayList();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public System.Collections.Generic.List<JALDELIXTrainPlan> GetDataTrainPlan(string _userid)
+		public System.Collections.Generic.List<JALDELIXTrainPlan> GetDataTrainPlan(string _userid)
 		{
             return new System.Collections.Generic.List<JALDELIXTrainPlan>();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public System.Collections.Generic.List<JALDELIXConsumeRecord> GetDataConsumeRecord(string _userid)
+		public System.Collections.Generic.List<JALDELIXConsumeRecord> GetDataConsumeRecord(string _userid)
 		{
             return new System.Collections.Generic.List<JALDELIXConsumeRecord>();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public int GetInquisitionRecord(string _userid,string _courseWareId)
+		public int GetInquisitionRecord(string _userid,string _courseWareId)
 		{
 			return 0;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]public System.Collections.Generic.List<IAPersonInfo> GetDataPersonInfo(string cardno)
+		public System.Collections.Generic.List<IAPersonInfo> GetDataPersonInfo(string cardno)
 		{
             return new System.Collections.Generic.List<IAPersonInfo>();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public System.Collections.Generic.List<JALDELIXRechargeCard> GetDataRechargeCard(string _userid)
+		public System.Collections.Generic.List<JALDELIXRechargeCard> GetDataRechargeCard(string _userid)
 		{
             return new System.Collections.Generic.List<JALDELIXRechargeCard>();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]public System.Collections.Generic.List<JALDELIXRechargeRecord> GetDataRechargeRecord(string _userid)
+		public System.Collections.Generic.List<JALDELIXRechargeRecord> GetDataRechargeRecord(string _userid)
 		{
             return new System.Collections.Generic.List<JALDELIXRechargeRecord>();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public System.Collections.Generic.List<JALDELIXSignup> GetDataSignup(string _userid)
+		public System.Collections.Generic.List<JALDELIXSignup> GetDataSignup(string _userid)
 		{
             return new System.Collections.Generic.List<JALDELIXSignup>();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public System.Collections.Generic.List<JALDELIXStudyRecord> GetDataStudyRecord(string _userid,string querystr)
+		public System.Collections.Generic.List<JALDELIXStudyRecord> GetDataStudyRecord(string _userid,string querystr)
 		{
             return new System.Collections.Generic.List<JALDELIXStudyRecord>();
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]public System.Collections.Generic.List<string> getBAKServer()
+		public System.Collections.Generic.List<string> getBAKServer()
 		{
 			return new System.Collections.Generic.List<string>();
 		}
-        [MethodImpl(MethodImplOptions.NoInlining)]public string GetDataState()
+        public string GetDataState()
         {
             return "";
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public JALDELIXUserInfo CheckUserLogin(string _LoginName,string _LoginPsd)
+        public JALDELIXUserInfo CheckUserLogin(string _LoginName,string _LoginPsd)
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public bool ReSetData(int DataType)
+        public bool ReSetData(int DataType)
         {
             return false;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public IList GetBaseTypeData()
+        public IList GetBaseTypeData()
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public string CheckLoginOnline(string userid)
+        public string CheckLoginOnline(string userid)
         {
             return "";
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public int GetOnlineCount()
+        public int GetOnlineCount()
         {
             return 0;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public void CheckLogOut(String userid)
+        public void CheckLogOut(String userid)
         {
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public IList getPlan()
-        {
-            return new ArrayList();
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]public IList getTestFromPlan(string _trainplanID)
+        public IList getPlan()
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public IList getTestQuestionsOption(string paperid)
+        public IList getTestFromPlan(string _trainplanID)
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public IList getTestDetail(string paperid)
+        public IList getTestQuestionsOption(string paperid)
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public JALDELIXRechargeRecord
+        public IList getTestDetail(string paperid)
+        {
+            return new ArrayList();
+        }
+        public JALDELIXRechargeRecord
             getPersonReckoning(String userid, string cardno)
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public IList getPersonRechargeList(string userid, string cardno)
+        public IList getPersonRechargeList(string userid, string cardno)
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public IList GetPersonConsumeList(string userid, string cardno)
+        public IList GetPersonConsumeList(string userid, string cardno)
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public string Consume(string userid, string cardno, decimal amount, string signupid,string studentno)
+        public string Consume(string userid, string cardno, decimal amount, string signupid,string studentno)
         {
             return "";
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public string AddMoneyToAccount(string userid, string cardno, string RechargeCardNO, string RechargeCardPwd)
+        public string AddMoneyToAccount(string userid, string cardno, string RechargeCardNO, string RechargeCardPwd)
         {
             return "";
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public IList getUpdateFileList()
+        public IList getUpdateFileList()
         {
             return new ArrayList();
         }
-		[MethodImpl(MethodImplOptions.NoInlining)]public byte[] GetUpdateDetail(string filename)
+		public byte[] GetUpdateDetail(string filename)
 		{
 			return null;
 		}
-        [MethodImpl(MethodImplOptions.NoInlining)]public bool ClearUpdateFileList()
+        public bool ClearUpdateFileList()
         {
             return false;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] getBBUpdateFiles()
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]public override object InitializeLifetimeService()
+        public override object InitializeLifetimeService()
         {
             return null;
         }
 
-		[MethodImpl(MethodImplOptions.NoInlining)]public IList getPersonReceiptInfo(string cardno)
+		public IList getPersonReceiptInfo(string cardno)
 		{
 			IList lst = new ArrayList();
 			foreach (JALDELIX_TopicInfo ti in store.GetData(typeof(JALDELIX_TopicInfo).ToString()))
@@ -253,19 +248,19 @@ namespace JALDELIX.Server.Remoting
 			return lst;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]public IList getPersonTopic(string cardno)
+		public IList getPersonTopic(string cardno)
 		{
 			return new ArrayList();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]public JALDELIX_TopicInfo getTopticRevertInfo(JALDELIX_TopicInfo _ti)
+		public JALDELIX_TopicInfo getTopticRevertInfo(JALDELIX_TopicInfo _ti)
 		{
 			IList lst = store.GetData(typeof(JALDELIX_TopicInfo).ToString());
 			int at = IndexOf(lst, _ti.ID);
 			return at < 0 ? null : (JALDELIX_TopicInfo)lst[at];
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]public JALDELIX_TopicInfo CreatePersonTopic(JALDELIX_TopicInfo _ti)
+		public JALDELIX_TopicInfo CreatePersonTopic(JALDELIX_TopicInfo _ti)
 		{
 			lock (store)
 			{
@@ -283,7 +278,7 @@ namespace JALDELIX.Server.Remoting
 		/// <summary>
 		/// Files the reply under the stored topic whose ID it carries; null when there is none.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]public JALDELIX_RevertInfo CreatePersonRevertInfo(JALDELIX_RevertInfo _ri)
+		public JALDELIX_RevertInfo CreatePersonRevertInfo(JALDELIX_RevertInfo _ri)
 		{
 			lock (store)
 			{
@@ -303,143 +298,117 @@ namespace JALDELIX.Server.Remoting
 			}
 		}
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] GetCompressedFlashData(JALDELIXCourseWare _cw)
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] GetCompressedBaseTypeData()
         {
             return null;
         }
-		[MethodImpl(MethodImplOptions.NoInlining)]public byte[] GetCompressdData(string _userid)
+		public byte[] GetCompressdData(string _userid)
 		{
 			return null;
 		}
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void getClientIP(string ipInfo)
         {
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void getClientMachineInfo(string strClientMachineInfo)
         {
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReportingExceptionLog(string cardno, string ErrMsg)
         {
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool showCarInfo(string orgno) {
             return false;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string getQuestionnaire(string cardno) {
             return "";
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool AddMM(JALDELIXUserInfo _user, decimal _count)
         {
             return false;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SendMessage(JALDELIXUserInfo _user, string _msg, string[] _mobile, string _signup, DateTime _dt)
         {
             return false;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IList GetUnReadMessage(JALDELIXUserInfo _user)
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IList GetPackageInfo()
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CreatePackage(JALDELIXUserInfo _user, PackagesIn _pi, DateTime _dt)
         {
             return false;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IList AccountList(JALDELIXUserInfo _user, string _date)
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string AddAccount(JALDELIXUserInfo _user, string accountinfo)
         {
             return "";
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public decimal getAccountLast(JALDELIXUserInfo _user)
         {
             return 0;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public JALDELIXStudyRecord AddSingleStudyRecord(JALDELIXStudyRecord _record)
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public System.Collections.IList getPartStudyRecord(string _studentno, string[] _existRecord)
         {
             return new ArrayList();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public System.Collections.Hashtable getServerStudyTimeSum(string _userid)
         {
             return new Hashtable();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetBaseDataTime()
         {
             return "";
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Hashtable getFilesVersionNo()
         {
             return new Hashtable();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IList AddMutiStudyRecord(JALDELIXStudyRecord[] _record)
         {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IList GetSignUpDataEx(string _userid, string _cardno, IList lstExistPlan, bool fullplan, string _localSign, bool plansamebase, bool userinfoexist, bool maxBaseData)
         {
             return new ArrayList();
         }
         #endregion
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IList getCompany(string _ZoneNo) {
             return new ArrayList();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Hashtable getZoneNo() {
             return new Hashtable();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ClientPause(string endTime) {
             return false;
         }
-    [MethodImpl(MethodImplOptions.NoInlining)]public byte[] getFlashElement(string strpath, string strfile)
+    public byte[] getFlashElement(string strpath, string strfile)
     {
       return null; 
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public byte[] getCWPropertyValue(string cwid) {
       return null;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)] public bool CanStudy(string _studentno, string courseid, out int[] result)
+    public bool CanStudy(string _studentno, string courseid, out int[] result)
     {
       result = null;
       return false;
@@ -449,7 +418,7 @@ namespace JALDELIX.Server.Remoting
     /// Action 0, {userid, List of the IDs the client holds}: that user's stored course-ware study
     /// records that the client lacks.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)] public object DEReturnObject(int actionType,object[] o){ 
+    public object DEReturnObject(int actionType,object[] o){ 
       if (actionType == 0)
       {
         List<JALDELIXStudyCourseWareRecord> lst = new List<JALDELIXStudyCourseWareRecord>();
