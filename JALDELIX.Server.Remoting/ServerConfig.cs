@@ -20,8 +20,7 @@ namespace JALDELIX.Server.Remoting
 
         public static string GetConfigFilePath()
         {
-            string path = "ServerProviderConfig.dat";
-            return path;
+            return "ServerProviderConfig.dat";
         }
 
         public void Copy(ServerConfig config)
@@ -38,7 +37,7 @@ namespace JALDELIX.Server.Remoting
             try
             {
                 FileInfo fileInfo = new FileInfo(GetConfigFilePath());
-                s = (Stream)fileInfo.OpenWrite();
+                s = fileInfo.OpenWrite();
                 BinaryFormatter formater = new BinaryFormatter();
                 formater.Serialize(s, this);
             }
@@ -59,7 +58,7 @@ namespace JALDELIX.Server.Remoting
             try
             {
                 FileInfo fileInfo = new FileInfo(GetConfigFilePath());
-                s = (Stream)fileInfo.OpenRead();
+                s = fileInfo.OpenRead();
                 BinaryFormatter formater = new BinaryFormatter();
                 formater.Binder = new ServerConfigBinder();
                 ServerConfig config = (ServerConfig)formater.Deserialize(s);
