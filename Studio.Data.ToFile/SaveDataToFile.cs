@@ -28,15 +28,15 @@ namespace Studio.Data.ToFile
         {
             try
             {
-                FileInfo[] Fi1 = PriPath.GetFiles();
-                foreach (FileInfo tmpFile in Fi1)
+                FileInfo[] files = PriPath.GetFiles();
+                foreach (FileInfo tmpFile in files)
                 {
                     lstFile.Add(tmpFile);
                 }
                 if (PriPath.GetDirectories().Length > 0)
                 {
-                    DirectoryInfo[] Di1 = PriPath.GetDirectories();
-                    foreach (DirectoryInfo tmpdir in Di1)
+                    DirectoryInfo[] dirs = PriPath.GetDirectories();
+                    foreach (DirectoryInfo tmpdir in dirs)
                     {
                         lstFile = GetpathAllFiles(tmpdir, lstFile);
                     }
@@ -84,20 +84,20 @@ namespace Studio.Data.ToFile
         }
         public List<string> getAssemblyAtt(string _filename)
         {
-            List<string> AspxAtt = new List<string>();
+            List<string> ControlNames = new List<string>();
             Assembly _assemble = getAssembly(_filename);
             if (_assemble != null)
             {
-                foreach (Type _att in _assemble.GetTypes())
+                foreach (Type _type in _assemble.GetTypes())
                 {
-                    if (_att.BaseType != null && _att.BaseType.Equals(typeof(UserControl)))
+                    if (_type.BaseType != null && _type.BaseType.Equals(typeof(UserControl)))
                     {
-                        AspxAtt.Add(_att.FullName);
+                        ControlNames.Add(_type.FullName);
                     }
                 }
             }
 
-            return AspxAtt;
+            return ControlNames;
         }
         public List<string> GetAppExeorDll()
         {
@@ -179,8 +179,7 @@ namespace Studio.Data.ToFile
             catch (Exception)
             {
             }
-            string _filename = SystemPath + @"Localdata\" + filename + ".dat";
-            return _filename;
+            return SystemPath + @"Localdata\" + filename + ".dat";
         }
         public bool FileExist(string filename)
         {
@@ -212,8 +211,7 @@ namespace Studio.Data.ToFile
                 {
                     stream = fileinfo.OpenRead();
                     BinaryFormatter bFormat = new BinaryFormatter();
-                    object obj = (object)bFormat.Deserialize(stream);
-                    byte[] compbyte = (byte[])obj;
+                    byte[] compbyte = (byte[])bFormat.Deserialize(stream);
                     return (IList)DecompressToObject(compbyte);
                 }
                 else
@@ -244,8 +242,7 @@ namespace Studio.Data.ToFile
                 {
                     stream = fileinfo.OpenRead();
                     BinaryFormatter bFormat = new BinaryFormatter();
-                    object obj = (object)bFormat.Deserialize(stream);
-                    byte[] compbyte = (byte[])obj;
+                    byte[] compbyte = (byte[])bFormat.Deserialize(stream);
                     return DecompressToObject(compbyte);
                 }
                 else
@@ -277,8 +274,7 @@ namespace Studio.Data.ToFile
                     stream = fileinfo.OpenRead();
                     BinaryFormatter bFormat = new BinaryFormatter();
                     bFormat.Binder = new ExDataBinder();
-                    object obj = (object)bFormat.Deserialize(stream);
-                    byte[] compbyte = (byte[])obj;
+                    byte[] compbyte = (byte[])bFormat.Deserialize(stream);
                     return (IList)DecompressToObject(compbyte, bFormat.Binder);
                 }
                 else
@@ -391,7 +387,7 @@ namespace Studio.Data.ToFile
                 stream = fileinfo.Create();
                 BinaryFormatter bFomat = new BinaryFormatter();
                 byte[] compbyte = CompressedToBytes(lstSave);
-                bFomat.Serialize(stream, (object)compbyte);
+                bFomat.Serialize(stream, compbyte);
             }
             catch (Exception)
             {
@@ -415,7 +411,7 @@ namespace Studio.Data.ToFile
                 stream = fileinfo.Create();
                 BinaryFormatter bFomat = new BinaryFormatter();
                 byte[] compbyte = CompressedToBytes(lstSave);
-                bFomat.Serialize(stream, (object)compbyte);
+                bFomat.Serialize(stream, compbyte);
             }
             catch (Exception)
             {
@@ -439,7 +435,7 @@ namespace Studio.Data.ToFile
                 stream = fileinfo.Create();
                 BinaryFormatter bFomat = new BinaryFormatter();
                 byte[] compbyte = CompressedToBytes(lstSave);
-                bFomat.Serialize(stream, (object)compbyte);
+                bFomat.Serialize(stream, compbyte);
             }
             catch (Exception)
             {
