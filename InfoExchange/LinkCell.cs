@@ -45,7 +45,7 @@ namespace InfoExchange
         public override void OnClick(CellContext sender, EventArgs e)
         {
             base.OnClick(sender, e);
-            SourceGrid.Grid crash = (SourceGrid.Grid)sender.Grid;
+            SourceGrid.Grid grid = (SourceGrid.Grid)sender.Grid;
 
             SourceGrid.Cells.Views.Cell v = new SourceGrid.Cells.Views.Cell();
             v.ForeColor = Color.FromArgb(80, 123, 199);
@@ -54,7 +54,7 @@ namespace InfoExchange
 
             // Column 0 of every topic row must hold a rowHead whose object is an JALDELIX_TopicInfo, or
             // this cast throws.
-            JALDELIX.Data.Base.JALDELIX_TopicInfo topic = (JALDELIX.Data.Base.JALDELIX_TopicInfo)((rowHead)crash[sender.Position.Row, 0]).getObj;
+            JALDELIX.Data.Base.JALDELIX_TopicInfo topic = (JALDELIX.Data.Base.JALDELIX_TopicInfo)((rowHead)grid[sender.Position.Row, 0]).getObj;
 
             if (collflag)
             {
@@ -65,37 +65,37 @@ namespace InfoExchange
 
                 // The replies are inserted directly below the clicked row, one row per reply, and
                 // filled in list order.
-                crash.Rows.InsertRange(sender.Position.Row + 1, topic.RevertInfo.Count);
-                crash[sender.Position.Row, sender.Position.Column].Image = Resource1.PlayVS;
+                grid.Rows.InsertRange(sender.Position.Row + 1, topic.RevertInfo.Count);
+                grid[sender.Position.Row, sender.Position.Column].Image = Resource1.PlayVS;
 
                 int rowindex = sender.Position.Row;
                 for (int i = 0; i < topic.RevertInfo.Count; i++)
                 {
                     JALDELIX.Data.Base.JALDELIX_RevertInfo reinfo = topic.RevertInfo[i] as JALDELIX.Data.Base.JALDELIX_RevertInfo;
-                    crash.SetCell(rowindex + 1 + i, 0, new rowHead(reinfo));
+                    grid.SetCell(rowindex + 1 + i, 0, new rowHead(reinfo));
 
-                    crash.SetCell(rowindex + 1 + i, 1, new SourceGrid.Cells.Cell(""));
+                    grid.SetCell(rowindex + 1 + i, 1, new SourceGrid.Cells.Cell(""));
 
                     if (reinfo.AccessoriesFlag == 1)
-                        crash.SetCell(rowindex + 1 + i, 2, new ImageCell(Resource1.AttachmentHS));
+                        grid.SetCell(rowindex + 1 + i, 2, new ImageCell(Resource1.AttachmentHS));
                     else
-                        crash.SetCell(rowindex + 1 + i, 2, new SourceGrid.Cells.Cell(""));
+                        grid.SetCell(rowindex + 1 + i, 2, new SourceGrid.Cells.Cell(""));
 
-                    crash.SetCell(rowindex + 1 + i, 3, new SourceGrid.Cells.Cell(""));
+                    grid.SetCell(rowindex + 1 + i, 3, new SourceGrid.Cells.Cell(""));
                     // Reply rows carry the parent topic in column 4 and the reply itself in the
                     // row header.
-                    crash.SetCell(rowindex + 1 + i, 4, new blankcell(topic));
+                    grid.SetCell(rowindex + 1 + i, 4, new blankcell(topic));
 
-                    crash.SetCell(rowindex + 1 + i, 5, new SourceGrid.Cells.Cell(reinfo.TitleInfo));
-                    crash.SetCell(rowindex + 1 + i, 6, new SourceGrid.Cells.Cell(TopicList.getSendOrReObject(reinfo.RevertID)));
+                    grid.SetCell(rowindex + 1 + i, 5, new SourceGrid.Cells.Cell(reinfo.TitleInfo));
+                    grid.SetCell(rowindex + 1 + i, 6, new SourceGrid.Cells.Cell(TopicList.getSendOrReObject(reinfo.RevertID)));
 
-                    crash.SetCell(rowindex + 1 + i, 7, new SourceGrid.Cells.Cell(reinfo.RevertTime.ToString("yyyy-MM-dd HH:mm:ss")));
+                    grid.SetCell(rowindex + 1 + i, 7, new SourceGrid.Cells.Cell(reinfo.RevertTime.ToString("yyyy-MM-dd HH:mm:ss")));
 
                     // SendFlag 0 shows the unread text; any other value shows the read text.
                     if (reinfo.SendFlag == 0)
-                        crash[rowindex + 1 + i, 8] = new SourceGrid.Cells.Cell("未查阅");
+                        grid[rowindex + 1 + i, 8] = new SourceGrid.Cells.Cell("未查阅");
                     else
-                        crash[rowindex + 1 + i, 8] = new SourceGrid.Cells.Cell("已查阅");
+                        grid[rowindex + 1 + i, 8] = new SourceGrid.Cells.Cell("已查阅");
                 }
                 // The flag is only cleared once rows were inserted; a topic with no replies stays
                 // collapsible-free and the icon unchanged.
@@ -105,8 +105,8 @@ namespace InfoExchange
             {
                 // Collapsing removes the same number of rows that expanding inserted, so
                 // RevertInfo must not change size while the topic is expanded.
-                crash.Rows.RemoveRange(sender.Position.Row + 1, topic.RevertInfo.Count);
-                crash[sender.Position.Row, sender.Position.Column].Image = Resource1.PlayHS;
+                grid.Rows.RemoveRange(sender.Position.Row + 1, topic.RevertInfo.Count);
+                grid[sender.Position.Row, sender.Position.Column].Image = Resource1.PlayHS;
                 collflag = true;
             }
         }
@@ -120,7 +120,6 @@ namespace InfoExchange
         public blankcell(object _setobj)
             : base("")
         {
-            _obj = null;
             _obj = _setobj;
         }
     }
@@ -133,7 +132,6 @@ namespace InfoExchange
         public rowHead(object _setobj)
             : base("")
         {
-            this._obj = null;
             this._obj = _setobj;
         }
     }
