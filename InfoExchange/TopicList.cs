@@ -144,16 +144,16 @@ namespace InfoExchange
             SourceGrid.Cells.ColumnHeader faqianren = new SourceGrid.Cells.ColumnHeader("发起人");
             faqianren.View = headerView;
             faqianren.AutomaticSortEnabled = false;
-            SourceGrid.Cells.ColumnHeader faqiao = new SourceGrid.Cells.ColumnHeader("创建时间");
-            faqiao.View = headerView;
-            faqiao.AutomaticSortEnabled = false;
-            SourceGrid.Cells.ColumnHeader faxinshijian = new SourceGrid.Cells.ColumnHeader("状态");
-            faxinshijian.View = headerView;
-            faxinshijian.AutomaticSortEnabled = false;
+            SourceGrid.Cells.ColumnHeader chuangjianshijian = new SourceGrid.Cells.ColumnHeader("创建时间");
+            chuangjianshijian.View = headerView;
+            chuangjianshijian.AutomaticSortEnabled = false;
+            SourceGrid.Cells.ColumnHeader zhuangtai = new SourceGrid.Cells.ColumnHeader("状态");
+            zhuangtai.View = headerView;
+            zhuangtai.AutomaticSortEnabled = false;
 
             gridData[0, 6] = faqianren;
-            gridData[0, 7] = faqiao;
-            gridData[0, 8] = faxinshijian;
+            gridData[0, 7] = chuangjianshijian;
+            gridData[0, 8] = zhuangtai;
 
             gridData.Columns[0].Width = 10;
             gridData.Columns[1].Width = 20;
@@ -363,8 +363,7 @@ namespace InfoExchange
             bool sendFailed = false;
             foreach (object key in htLatesTopicInfo.Keys)
             {
-                object obj = key;
-                JALDELIX_TopicInfo infoData = htLatesTopicInfo[obj] as JALDELIX_TopicInfo;
+                JALDELIX_TopicInfo infoData = htLatesTopicInfo[key] as JALDELIX_TopicInfo;
                 //发送修改的主信息
                 if(infoData.SendFlag == 1&&infoData.CreaterID ==Global.user.CardNO)
                 {
@@ -433,8 +432,7 @@ namespace InfoExchange
             System.Collections.IList lstbaocunshuju = new System.Collections.ArrayList();
             foreach (object value in htLatesTopicInfo.Values)
             {
-                object obj = value;
-                lstbaocunshuju.Add(obj);
+                lstbaocunshuju.Add(value);
             }
 
             // The whole merged set is saved, and the grid is rebuilt from that same list rather
@@ -470,8 +468,7 @@ namespace InfoExchange
             bool sendFailed = false;
             foreach (object key in htLatesTopicInfo.Keys)
             {
-                object obj = key;
-                JALDELIX_TopicInfo infoData = htLatesTopicInfo[obj] as JALDELIX_TopicInfo;
+                JALDELIX_TopicInfo infoData = htLatesTopicInfo[key] as JALDELIX_TopicInfo;
                 //发送新的主信息
                 if (infoData.SendFlag == 0)
                 {
@@ -529,8 +526,7 @@ namespace InfoExchange
             System.Collections.IList lstbaocunshuju = new System.Collections.ArrayList();
             foreach (object value in htLatesTopicInfo.Values)
             {
-                object obj = value;
-                lstbaocunshuju.Add(obj);
+                lstbaocunshuju.Add(value);
             }
 
             SaveData.getInstance().Save(lstbaocunshuju);
@@ -597,8 +593,7 @@ namespace InfoExchange
             System.Collections.IList lstSaveData = new System.Collections.ArrayList();
             foreach (object key in htLatesTopicInfo.Keys)
             {
-                object obj = key;
-                JALDELIX_TopicInfo infoData = htLatesTopicInfo[obj] as JALDELIX_TopicInfo;
+                JALDELIX_TopicInfo infoData = htLatesTopicInfo[key] as JALDELIX_TopicInfo;
                 //发送修改的主信息
                 if (infoData.SendFlag == 1 && infoData.CreaterID == Global.user.CardNO)
                 {
@@ -623,8 +618,7 @@ namespace InfoExchange
             System.Collections.IList lstbaocunshuju = new System.Collections.ArrayList();
             foreach (object value in htLatesTopicInfo.Values)
             {
-                object obj = value;
-                lstbaocunshuju.Add(obj);
+                lstbaocunshuju.Add(value);
             }
             SaveData.getInstance().Save(lstbaocunshuju);
             ///重新获取消息
