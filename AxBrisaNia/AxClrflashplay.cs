@@ -157,7 +157,7 @@ namespace AxBrisaNia
                         // The sink must be created before the cookie, because the connection point
                         // needs the multicaster object that forwards COM events back into this
                         // host.
-                        this.cookie = new AxHost.ConnectionPointCookie((object)this.ocx, (object)this.eventMulticaster, typeof(BrisaNia._IlrflashplayEvents));
+                        this.cookie = new AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(BrisaNia._IlrflashplayEvents));
                   }
                   catch (Exception ex)
                   {
