@@ -826,25 +826,25 @@ namespace InfoExchange
         /// <summary>
         /// 获取回复信息选中的数据
         /// </summary>
-        /// <param name="_ti">选择的回复信息实体</param>
-        private void SetSingleData(JALDELIX_RevertInfo _ti)
+        /// <param name="_ri">选择的回复信息实体</param>
+        private void SetSingleData(JALDELIX_RevertInfo _ri)
         {
-            tslCreater.Text = getSendOrReObject(_ti.RevertID);
-            tslTitle.Text = _ti.TitleInfo;
-            txtIm.Text = "       " + _ti.IMContent;
+            tslCreater.Text = getSendOrReObject(_ri.RevertID);
+            tslTitle.Text = _ri.TitleInfo;
+            txtIm.Text = "       " + _ri.IMContent;
             //绑定附件
-            if (_ti.Accessories.Count > 0)
+            if (_ri.Accessories.Count > 0)
             {
                 tsdbAs.Visible = true;
                 tsdbAs.DropDownItems.Clear();
-                for (int i = 0; i < _ti.Accessories.Count; i++)
+                for (int i = 0; i < _ri.Accessories.Count; i++)
                 {
-                    tsdbAs.DropDownItems.Add(new ASItem((JALDELIX_Accessories)_ti.Accessories[i]));
+                    tsdbAs.DropDownItems.Add(new ASItem((JALDELIX_Accessories)_ri.Accessories[i]));
                 }
 
                 ToolStripSeparator tss = new ToolStripSeparator();
                 tsdbAs.DropDownItems.Add(tss);
-                tsdbAs.DropDownItems.Add(new ASAllSaveItem(_ti.Accessories));
+                tsdbAs.DropDownItems.Add(new ASAllSaveItem(_ri.Accessories));
             }
             else
             {
